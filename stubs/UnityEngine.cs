@@ -188,6 +188,11 @@ namespace UnityEngine
 			return gameObject.kids.FirstOrDefault(k => k.name == name)?.transform;
 		}
 
+		public int GetSiblingIndex()
+		{
+			return (gameObject.up?.kids ?? GameObject.roots).IndexOf(gameObject);
+		}
+
 		public void SetAsLastSibling()
 		{
 			// Set again, the parent takes it as its last child.
@@ -501,10 +506,7 @@ namespace UnityEngine
 			Starts();
 			foreach (var r in routines.Where(r => r.at <= Time.time + 1e-4f).ToList())
 			{
-				if (r.owner.gameObject.inScene)
-				{
-					Resume(r);
-				}
+				Resume(r);
 			}
 			foreach (var g in doomed)
 			{
