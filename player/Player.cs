@@ -66,14 +66,15 @@ public static class Player
 			{
 				continue;
 			}
-			if (f.GetValue(script) is Array array)
+			var value = f.GetValue(script);
+			if (value is Array array)
 			{
 				for (int i = 0; i < array.Length; i++)
 				{
 					array.SetValue(array.GetValue(i) ?? Blank(root, f.Name + "[" + i + "]", element), i);
 				}
 			}
-			else if (f.GetValue(script) == null)
+			else if (value == null)
 			{
 				f.SetValue(script, Blank(root, f.Name, element));
 			}
@@ -122,17 +123,16 @@ public static class Player
 			for (int i = 0; i < values.Length; i++)
 			{
 				var name = value is Array ? f.Name + "[" + i + "]" : f.Name;
-				switch (values.GetValue(i))
+				var shown = values.GetValue(i) switch
 				{
-					case Image image:
-						line += " " + name + "=" + (image.sprite?.name ?? "none");
-						break;
-					case Text text:
-						line += " " + name + "=\"" + text.text.Replace("\n", "\\n") + "\"";
-						break;
-					case GameObject g:
-						line += " " + name + "=" + (g.activeSelf ? "active" : "inactive");
-						break;
+					Image image => image.sprite?.name ?? "none",
+					Text text => "\"" + text.text.Replace("\n", "\\n") + "\"",
+					GameObject g => g.activeSelf ? "active" : "inactive",
+					_ => null
+				};
+				if (shown != null)
+				{
+					line += " " + name + "=" + shown;
 				}
 			}
 		}

@@ -34,7 +34,8 @@ namespace UnityEngine
 			{
 				foreach (var f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
 				{
-					if (f.GetValue(c) is Object[] array)
+					var value = f.GetValue(c);
+					if (value is Object[] array)
 					{
 						var a = (Object[])array.Clone();
 						for (int i = 0; i < a.Length; i++)
@@ -43,7 +44,7 @@ namespace UnityEngine
 						}
 						f.SetValue(c, a);
 					}
-					else if (f.GetValue(c) is Object o && map.TryGetValue(o, out var m))
+					else if (value is Object o && map.TryGetValue(o, out var m))
 					{
 						f.SetValue(c, m);
 					}
@@ -95,6 +96,7 @@ namespace UnityEngine
 		public Transform transform => (Transform)components[0];
 		public GameObject gameObject => this;
 		internal bool inScene => up != null ? up.inScene : roots.Contains(this);
+		internal List<GameObject> siblings => up?.kids ?? roots;
 
 		public void SetActive(bool value)
 		{
@@ -175,9 +177,9 @@ namespace UnityEngine
 			get => gameObject.up?.transform;
 			set
 			{
-				(gameObject.up?.kids ?? GameObject.roots).Remove(gameObject);
+				gameObject.siblings.Remove(gameObject);
 				gameObject.up = value?.gameObject;
-				(gameObject.up?.kids ?? GameObject.roots).Add(gameObject);
+				gameObject.siblings.Add(gameObject);
 			}
 		}
 
@@ -190,7 +192,7 @@ namespace UnityEngine
 
 		public int GetSiblingIndex()
 		{
-			return (gameObject.up?.kids ?? GameObject.roots).IndexOf(gameObject);
+			return gameObject.siblings.IndexOf(gameObject);
 		}
 
 		public void SetAsLastSibling()
@@ -463,11 +465,12 @@ namespace UnityEngine
 		public static bool Send(MonoBehaviour script, string method, params object[] args)
 		{
 			var m = script.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			if (m == null || m.GetParameters().Length != args.Length)
+			var parameters = m?.GetParameters();
+			if (m == null || parameters.Length != args.Length)
 			{
 				return false;
 			}
-			m.Invoke(script, m.GetParameters().Select((p, i) => Convert.ChangeType(args[i], p.ParameterType, CultureInfo.InvariantCulture)).ToArray());
+			m.Invoke(script, parameters.Select((p, i) => Convert.ChangeType(args[i], p.ParameterType, CultureInfo.InvariantCulture)).ToArray());
 			return true;
 		}
 
@@ -510,7 +513,7 @@ namespace UnityEngine
 			}
 			foreach (var g in doomed)
 			{
-				(g.up?.kids ?? GameObject.roots).Remove(g);
+				g.siblings.Remove(g);
 				g.up = null;
 			}
 			doomed.Clear();
