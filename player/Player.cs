@@ -83,7 +83,7 @@ public static class Player
 		{
 			// The four regions round the circle: top, right, bottom, left.
 			var centres = new[] { new Vector2(0, 100), new Vector2(100, 0), new Vector2(0, -100), new Vector2(-100, 0) };
-			for (int i = 0; i < 4; i++)
+			for (int i = 0; i < centres.Length; i++)
 			{
 				y25.rect[i].position = centres[i];
 				y25.rect[i].rect = new Rect(-25, -25, 50, 50);
@@ -178,7 +178,7 @@ public static class Player
 				DetectHeadset.plugged = words[1] == "on";
 				break;
 			case "wait":
-				frames = (int)Math.Round(Number(1) * 60);
+				frames = (int)Math.Round(Number(1) / Time.deltaTime);
 				break;
 			default:
 				return "unknown command: " + command;

@@ -30,10 +30,9 @@ public class Y15level : MonoBehaviour {
 	
 	void Update () 
 	{
-		int n = (System.DateTime.Now.Year);
 		// i goes to 1 on the first hit, so Victory1 starts once even though the year check repeats
 		// every frame.
-		if (n > 2030 && i == 0)
+		if (System.DateTime.Now.Year > 2030 && i == 0)
 		{
 			StartCoroutine(Victory1());
 			i++;

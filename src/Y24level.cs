@@ -12,8 +12,6 @@ public class Y24level : MonoBehaviour {
 
 	public Sprite newCat;
 
-	private int bateryLevel;
-
 	void Start () 
 	{
 		if(ZGameManager.french)
@@ -28,8 +26,7 @@ public class Y24level : MonoBehaviour {
 	
 	void Update () 
 	{
-		bateryLevel = GetBatteryLevel();
-		if(bateryLevel >= 99)
+		if(GetBatteryLevel() >= 99)
 		{
 			StartCoroutine(Win());
 		}
@@ -39,8 +36,7 @@ public class Y24level : MonoBehaviour {
      {
          try{
              // int.Parse allows trailing whitespace, so the file content "87\n" reads as 87.
-             var text = System.IO.File.ReadAllText("/sys/class/power_supply/battery/capacity");
-             return int.Parse(text);
+             return int.Parse(System.IO.File.ReadAllText("/sys/class/power_supply/battery/capacity"));
          }
          catch
          {

@@ -46,8 +46,7 @@ public class Y25level : MonoBehaviour {
 					if (list == string.Empty) list += i.ToString();
 					else
 					{
-						string substr = list.Substring(list.Length - 1, 1);
-                        if (substr != i.ToString()) list += i.ToString();
+                        if (list.Substring(list.Length - 1, 1) != i.ToString()) list += i.ToString();
 					}
 				}
 			}

@@ -33,8 +33,8 @@ public class Y26level : MonoBehaviour {
 		{
 			// Polling every 0.5 s cannot miss the one-minute 00:00 window.
 			yield return new WaitForSeconds(0.5f);
-			var minutInt = (System.DateTime.Now.Minute);
-			var hourInt = (System.DateTime.Now.Hour);
+			var minutInt = System.DateTime.Now.Minute;
+			var hourInt = System.DateTime.Now.Hour;
 			// This is the minutes left until midnight, from 1 to 1440. 23:59 gives 1, and 00:00
 			// gives 1440, the only value that triggers.
 			int tpsTotal = 1440 - ((hourInt * 60) + minutInt);

@@ -45,8 +45,8 @@ public class Y32level : MonoBehaviour {
 		}
 
 		// These are captured once, so later moves of main leave them unchanged.
-		baseVector = new Vector3(main.position.x, main.position.y, main.position.z);
-		finishVector = new Vector3(finish.position.x, finish.position.y, finish.position.z);
+		baseVector = main.position;
+		finishVector = finish.position;
 
 		// transform.Find also reaches an inactive IndicePanel, unlike GameObject.Find.
 		indice_panel = GameObject.Find("Game(Clone)").transform.Find("IndicePanel").gameObject;
@@ -91,8 +91,7 @@ public class Y32level : MonoBehaviour {
 		if (j == 1)
 		{
            	Vector3 screenpos = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 10);
-            Vector3 wordspos = Camera.main.ScreenToWorldPoint(screenpos);
-            main.position = wordspos;
+            main.position = Camera.main.ScreenToWorldPoint(screenpos);
 		}
 		
     }
@@ -103,7 +102,7 @@ public class Y32level : MonoBehaviour {
 		archimede.sprite = winArchimede;
 		dragImage.sprite = transparent;
 		ampouleDragImage.sprite = transparent;
-		dragObject.gameObject.GetComponent<CircleCollider2D>().enabled = false;
+		dragObject.GetComponent<CircleCollider2D>().enabled = false;
 		yield return new WaitForSeconds(2.0f);
 		DGame.i = true;
 		Destroy(lvl32);
