@@ -5,7 +5,7 @@ public class DGame : MonoBehaviour {
 	public static bool i;
 	public GameObject[] levels;
 
-	private int n;
+	private int current;
 
 	void Start () 
 	{
@@ -19,10 +19,10 @@ public class DGame : MonoBehaviour {
 		if (i)
 		{
 			i = false;
-			n++;
-			if (n < levels.Length)
+			current++;
+			if (current < levels.Length)
 			{
-				Instantiate(levels[n], transform);
+				Instantiate(levels[current], transform);
 			}
 		}
 	}

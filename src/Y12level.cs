@@ -22,10 +22,10 @@ public class Y12level : MonoBehaviour {
         {
             text.sprite = englishSprite;
         }
-            StartCoroutine(update());
+            StartCoroutine(CheckTilt());
     }
 
-    IEnumerator update()
+    IEnumerator CheckTilt()
     {
         while (true)
         {

@@ -16,7 +16,7 @@ public class Y14level : MonoBehaviour
     /// <summary>
     /// Digits typed since the last check; every fourth press starts a check and returns it to zero.
     /// </summary>
-    int i = 0;
+    int digits = 0;
     public GameObject x;
 
 	// Use this for initialization
@@ -33,7 +33,7 @@ public class Y14level : MonoBehaviour
 
     }
 
-	IEnumerator Cour ()
+	IEnumerator CheckCode ()
 	{
         if (code.text == "4343") {
             nbLevel.GetComponent<Image>().sprite = levelDone;
@@ -54,100 +54,100 @@ public class Y14level : MonoBehaviour
     public void Button1()
     {
         code.text = code.text + "1";
-        i = i + 1;
-        if (i == 4)
+        digits = digits + 1;
+        if (digits == 4)
         {
-            // StartCoroutine runs Cour up to its first wait at once, so the comparison sees all
+            // StartCoroutine runs CheckCode up to its first wait at once, so the comparison sees all
             // four digits.
-            StartCoroutine(Cour());
-            i = 0;
+            StartCoroutine(CheckCode());
+            digits = 0;
         }
     }
     public void Button2()
     {
         code.text = code.text + "2";
-        i = i + 1;
-        if (i == 4)
+        digits = digits + 1;
+        if (digits == 4)
         {
-            StartCoroutine(Cour());
-            i = 0;
+            StartCoroutine(CheckCode());
+            digits = 0;
         }
     }
 
     public void Button3()
     {
         code.text = code.text + "3";
-        i = i + 1;
-        if (i == 4)
+        digits = digits + 1;
+        if (digits == 4)
         {
-            StartCoroutine(Cour());
-            i = 0;
+            StartCoroutine(CheckCode());
+            digits = 0;
         }
     }
 
     public void Button4()
     {
         code.text = code.text + "4";
-        i = i + 1;
-        if (i == 4)
+        digits = digits + 1;
+        if (digits == 4)
         {
-            StartCoroutine(Cour());
-            i = 0;
+            StartCoroutine(CheckCode());
+            digits = 0;
         }
     }
 
     public void Button5()
     {
         code.text = code.text + "5";
-        i = i + 1;
-        if (i == 4)
+        digits = digits + 1;
+        if (digits == 4)
         {
-            StartCoroutine(Cour());
-            i = 0;
+            StartCoroutine(CheckCode());
+            digits = 0;
         }
     }
 
     public void Button6()
     {
         code.text = code.text + "6";
-        i = i + 1;
-        if (i == 4)
+        digits = digits + 1;
+        if (digits == 4)
         {
-            StartCoroutine(Cour());
-            i = 0;
+            StartCoroutine(CheckCode());
+            digits = 0;
         }
     }
 
     public void Button7()
     {
         code.text = code.text + "7";
-        i = i + 1;
-        if (i == 4)
+        digits = digits + 1;
+        if (digits == 4)
         {
-            StartCoroutine(Cour());
-            i = 0;
+            StartCoroutine(CheckCode());
+            digits = 0;
         }
     }
 
     public void Button8()
     {
         code.text = code.text + "8";
-        i = i + 1;
-        if (i == 4)
+        digits = digits + 1;
+        if (digits == 4)
         {
-            StartCoroutine(Cour());
-            i = 0;
+            StartCoroutine(CheckCode());
+            digits = 0;
         }
     }
 
     public void Button9()
     {
         code.text = code.text + "9";
-        i = i + 1;
-        if (i == 4)
+        digits = digits + 1;
+        if (digits == 4)
         {
-            StartCoroutine(Cour());
-            i = 0;
+            StartCoroutine(CheckCode());
+            digits = 0;
         }
     }
 

@@ -14,7 +14,7 @@ public class Y15level : MonoBehaviour {
 	public Sprite vieux;
 	public Sprite tombe;
 
-	private int i;
+	private int wins;
 
 	void Start () 
 	{
@@ -30,17 +30,17 @@ public class Y15level : MonoBehaviour {
 	
 	void Update () 
 	{
-		// i goes to 1 on the first hit, so Victory1 starts once even though the year check repeats
+		// wins goes to 1 on the first hit, so Victory starts once even though the year check repeats
 		// every frame.
-		if (System.DateTime.Now.Year > 2030 && i == 0)
+		if (System.DateTime.Now.Year > 2030 && wins == 0)
 		{
-			StartCoroutine(Victory1());
-			i++;
+			StartCoroutine(Victory());
+			wins++;
 		}
 	}
 
 
-	IEnumerator Victory1()
+	IEnumerator Victory()
 	{
 		prisonnier.sprite = vieux;
 		yield return new WaitForSeconds(2.0f);

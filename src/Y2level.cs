@@ -8,7 +8,7 @@ public class Y2level : MonoBehaviour {
 	public Sprite frenchSprite;
 	public Sprite englishSprite;
 
-	private int i;
+	private int presses;
 	public GameObject clé;
 
 	public Sprite[] tab = new Sprite[13];
@@ -27,57 +27,57 @@ public class Y2level : MonoBehaviour {
 
 	public void Button()
 	{
-		i++;
+		presses++;
 		// The thresholds run from high to low, so the first match wins. For example, presses 11–15
 		// show tab[6], and press 1 shows nothing new.
-		if (i > 32)
+		if (presses > 32)
 		{
 			image.sprite = tab[11];
 			// As the last sibling, the key draws on top of the other siblings and takes clicks
 			// first.
 			clé.transform.SetAsLastSibling();
 		}
-		else if (i > 30)
+		else if (presses > 30)
 		{
 			image.sprite = tab[10];
 		}
-		else if (i > 25)
+		else if (presses > 25)
 		{
 			image.sprite = tab[9];
 		}
-		else if (i > 20)
+		else if (presses > 20)
 		{
 			image.sprite = tab[8];
 		}
-		else if (i > 15)
+		else if (presses > 15)
 		{
 			image.sprite = tab[7];
 		}
-		else if (i > 10)
+		else if (presses > 10)
 		{
 			image.sprite = tab[6];
 		}
-		else if (i > 8)
+		else if (presses > 8)
 		{
 			image.sprite = tab[5];
 		}
-		else if (i > 6)
+		else if (presses > 6)
 		{
 			image.sprite = tab[4];
 		}
-		else if (i > 4)
+		else if (presses > 4)
 		{
 			image.sprite = tab[3];
 		}
-		else if (i > 3)
+		else if (presses > 3)
 		{
 			image.sprite = tab[2];
 		}
-		else if (i > 2)
+		else if (presses > 2)
 		{
 			image.sprite = tab[1];
 		}
-		else if (i > 1)
+		else if (presses > 1)
 		{
 			image.sprite = tab[0];
 		}

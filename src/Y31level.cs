@@ -5,7 +5,7 @@ using UnityEngine.UI;
 
 public class Y31level : MonoBehaviour {
 
-	int i;
+	int wins;
 	public Text text;
 	string frenchText = "vous êtes en train de\nvous faire hacker...";
 	string englishText = "you are being\nhacked...";
@@ -24,11 +24,11 @@ public class Y31level : MonoBehaviour {
 	
 	void Update () 
 	{
-		// i makes Win start only once.
-		if (Application.internetReachability == NetworkReachability.NotReachable && i == 0)
+		// wins makes Win start only once.
+		if (Application.internetReachability == NetworkReachability.NotReachable && wins == 0)
 		{
 			StartCoroutine(Win());
-			i++;
+			wins++;
 		}
 	}
 

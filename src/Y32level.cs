@@ -16,9 +16,9 @@ public class Y32level : MonoBehaviour {
 	public Sprite winArchimede;
 	public Sprite transparent;
 
-	int i = 0;
-	int j = 0;
-	int r = 0;
+	int timing = 0;
+	int holding = 0;
+	int wins = 0;
 
 	private float startTime;
 	private float currentTime;
@@ -54,33 +54,33 @@ public class Y32level : MonoBehaviour {
 
 	void OnMouseOver() 
 	{
-        if (i == 0)
+        if (timing == 0)
         {
             startTime = Time.time;
-            i ++;
+            timing ++;
         }
         else if (startTime + 0.7 < Time.time )
         {
-            j = 1;
+            holding = 1;
             main.localScale = new Vector3(1.1f, 1.1f, 1);
         }
     }
 
     void OnMouseUp() 
 	{
-		// A drop counts if it lands within 0.3 units of the target on both x and y. r blocks a
+		// A drop counts if it lands within 0.3 units of the target on both x and y. wins blocks a
 		// second win.
-		if(Mathf.Abs(finishVector.x - main.position.x) < 0.3f && Mathf.Abs(finishVector.y - main.position.y) < 0.3f && r == 0)
+		if(Mathf.Abs(finishVector.x - main.position.x) < 0.3f && Mathf.Abs(finishVector.y - main.position.y) < 0.3f && wins == 0)
 		{
 			//win
 			main.position = finish.position;
 			StartCoroutine(Win());
-			r = 1;
+			wins = 1;
 		}
 		else
 		{
-			i = 0;
-			j = 0;
+			timing = 0;
+			holding = 0;
 			main.localScale = new Vector3(1, 1, 1);
 			main.position = baseVector;
 		}
@@ -88,7 +88,7 @@ public class Y32level : MonoBehaviour {
 
     void OnMouseDrag() 
 	{
-		if (j == 1)
+		if (holding == 1)
 		{
            	Vector3 screenpos = new Vector3(Input.mousePosition.x, Input.mousePosition.y, 10);
             main.position = Camera.main.ScreenToWorldPoint(screenpos);
