@@ -502,7 +502,7 @@ namespace UnityEngine
 		{
 			count++;
 			Starts();
-			foreach (var b in Running().Where(b => b.started))
+			foreach (var b in Running())
 			{
 				Send(b, "Update");
 			}
